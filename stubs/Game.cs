@@ -20,6 +20,11 @@ public class StatusEffect
     public string m_name;
     public float m_ttl;
     public float m_time;
+
+    /// <summary>
+    /// A copy of this effect, so that a template's values stay as they are.
+    /// </summary>
+    public StatusEffect Clone() => (StatusEffect)MemberwiseClone();
 }
 
 /// <summary>

@@ -49,6 +49,8 @@ public class DeathTests : IClassFixture<LoadedPlugin>
         var rested = RestedOf(Spawn());
         Assert.Equal(600f, rested.m_ttl);
         Assert.Equal(240f, rested.m_time);
+        // A later Rested still starts from the game's own template.
+        Assert.Equal(0f, ObjectDB.instance.GetStatusEffect("Rested".GetStableHashCode()).m_ttl);
         Assert.Null(RestedOf(Spawn()));
 
         player.m_seman.m_statusEffects.Clear();
